@@ -1,0 +1,30 @@
+#if UNITY_ANDROID || UNITY_IPHONE
+
+
+namespace ChartboostSDK
+{	
+	public enum CBLevelType
+	{
+		HIGHEST_LEVEL_REACHED	= 1,
+		CURRENT_AREA			= 2,  
+		CHARACTER_LEVEL			= 3, 
+		OTHER_SEQUENTIAL		= 4,  
+		OTHER_NONSEQUENTIAL		= 5 
+	};
+	
+	public enum CBClickError
+	{
+		UriInvalid = 0,
+		UriUnrecognized,
+		AgeGateFailure,
+		Internal,
+	};
+	
+	public enum CBStatusBarBehavior
+	{
+		Ignore,
+		RespectButtons,
+		Respect,
+	};
+}
+#endif

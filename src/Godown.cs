@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class Godown : MonoBehaviour {
+	private bool collided =true;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	/// <summary>
+	/// The flag makes the level finish only once, however often the tractor enters.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D obj){
+		if(obj.gameObject.name =="tractor" && collided){
+				countItems();
+				StaticVarriables.isGamespaused=true;
+				Instantiate(Resources.Load("LevelCompleteDialog"));
+				collided=false;
+		}
+	}
+	/// <summary>
+	/// Adds 10 points for each of item1 to item10 still found, so 3 items give 30. The level best
+	/// and the tscores total rise only when the old best is beaten and the score is at least 10.
+	/// </summary>
+	void countItems(){
+		int scores=0;
+		for (int i=1;i<=10;i++){
+			
+			if(GameObject.Find("item"+i)){
+				scores+=10;	
+				PlayerPrefs.SetInt("scores",scores);
+			}
+		}
+		int tempScore = PlayerPrefs.GetInt("scores"+StaticVarriables.levelSelected,0);
+		if(scores>tempScore && scores>=10){
+		PlayerPrefs.SetInt("scores"+StaticVarriables.levelSelected,scores);
+			int tScore =PlayerPrefs.GetInt("tscores",0);
+				tScore+=scores;
+			PlayerPrefs.SetInt("tscores",tScore);
+		}
+		// Freezes gameplay behind the completion dialog.
+		Time.timeScale=0;
+	}
+}

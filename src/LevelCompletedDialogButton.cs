@@ -1,0 +1,103 @@
+using UnityEngine;
+
+public class LevelCompletedDialogButton : MonoBehaviour {
+
+	public GUIText mCongrat,scoreTxt,congrata;
+	private string BUTTON_NAME =string.Empty;
+	// Use this for initialization
+	void Start () {
+		// Text size is 2.2% of the screen width. For example, 1280 px gives 28.
+		float x_temp= 0.022f*Screen.width;
+		int xx = (int)x_temp;
+		mCongrat.fontSize =xx;
+		scoreTxt.fontSize =xx;
+		congrata.fontSize =xx;
+		
+		
+		
+		// Reads the run score Godown saved. At 10 points per item, 30 shows 3/10.
+		int tempScore= PlayerPrefs.GetInt("scores",0);
+		int items = tempScore/10;
+		if(tempScore>=10){
+		congrata.guiText.text="Congratulation!";
+			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Scores: "+PlayerPrefs.GetInt("scores",0);	
+		}
+		else{
+					congrata.text="Oh no!";
+			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Score: 0 \nGet min 10 scores to complete level";	
+		}
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		// Taps are ignored while the exit dialog is open.
+		if(Input.touchCount>0 && !StaticVarriables.isExitDialog){
+		foreach(Touch touch in Input.touches){
+			
+			if(touch.phase == TouchPhase.Began && guiTexture.HitTest(touch.position)){
+			transform.localScale= new Vector3(0.062f,.1f,1);
+				}
+			if(touch.phase==TouchPhase.Moved || touch.phase == TouchPhase.Stationary){
+				
+				if(guiTexture.HitTest(touch.position)){
+					transform.localScale = new Vector3(0.062f,.1f,1);
+				}else{
+					transform.localScale = new Vector3(0.065f,.11f,1);
+				}
+			}
+			
+			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
+				transform.localScale= new Vector3(0.065f,.11f,1);
+				BUTTON_NAME= guiTexture.name;
+					StaticVarriables.sounds();
+					PressedButton(BUTTON_NAME);
+			}
+		}
+		}
+	}
+	
+	void OnMouseDown(){
+		// In mouse mode the press only shrinks the button. The action fires on release.
+		if(StaticVarriables.useMouseKeyBoard){
+			transform.localScale= new Vector3(0.062f,.1f,1);
+			}
+	}
+	void OnMouseUp(){
+		if(StaticVarriables.useMouseKeyBoard){
+			
+				transform.localScale= new Vector3(0.065f,.11f,1);
+					StaticVarriables.sounds();
+					BUTTON_NAME= guiTexture.name;
+					PressedButton(BUTTON_NAME);
+			}
+	}
+	
+	void PressedButton(string btnName){
+		 if(btnName == "MainMenuBtn"){
+				StaticVarriables.MainMenu();
+			}else if(btnName =="NextLevelBtn"){
+						// The next level opens only if this level has a saved score and it is not
+						// level 5, the last one.
+						if(PlayerPrefs.GetInt("scores"+StaticVarriables.levelSelected,0)>0 && StaticVarriables.levelSelected<5)
+							StaticVarriables.nextLevel();
+					
+				}
+				else if(btnName=="HowToPlayBtn")
+				{
+						
+					}
+				else if(btnName =="ExitBtn"){
+					// The flag is set before spawning, so these buttons stop reacting at once.
+					StaticVarriables.isExitDialog =true;
+					Instantiate(Resources.Load("ExitDialog"));
+					}
+				
+				else if(btnName =="RetryBtn"){
+						
+					StaticVarriables.retryLevel();
+					}
+	}
+}
