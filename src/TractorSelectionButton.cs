@@ -38,8 +38,9 @@ public class TractorSelectionButton : MonoBehaviour
         tractorLockTxt.text = string.Empty;
         lockTexture.enabled = false;
 
-        // The screen always opens on tractor 1, which matches the unlocked, no-lock-text state set
-        // above.
+        // The screen always opens on tractor 1, which has no threshold, so the shared lock is
+        // cleared with the lock text above.
+        unlockLevel = true;
         StaticVarriables.tractorSelected = 1;
         tractorSlectedTxt.text = "Tractor-1";
 
