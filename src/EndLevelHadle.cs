@@ -12,7 +12,7 @@ public class EndLevelHadle : MonoBehaviour {
 	
 	}
 	
-	void OnEnterCollision2D(Collision2D obj){
+	void OnCollisionEnter2D(Collision2D obj){
 		if(obj.gameObject.name =="tractor"){
 			
 			// A kinematic body is no longer moved by physics, so the tractor stops.

@@ -33,9 +33,10 @@ public class Godown : MonoBehaviour {
 			
 			if(GameObject.Find("item"+i)){
 				scores+=10;	
-				PlayerPrefs.SetInt("scores",scores);
 			}
 		}
+		// The run's score is saved even when no item is left, for the level complete dialog.
+		PlayerPrefs.SetInt("scores",scores);
 		int tempScore = PlayerPrefs.GetInt("scores"+StaticVarriables.levelSelected,0);
 		if(scores>tempScore && scores>=10){
 		PlayerPrefs.SetInt("scores"+StaticVarriables.levelSelected,scores);
