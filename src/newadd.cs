@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
 public class newadd : MonoBehaviour {
 	public string zoneId;
@@ -16,6 +17,7 @@ public class newadd : MonoBehaviour {
 		// (256,144), sized 256x144.
 		if ( GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.2f, Screen.height * 0.2f), "Show ad") )
 		{
+			Advertisement.Show(zoneId);
 		}
 	}
 }
