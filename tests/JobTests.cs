@@ -78,7 +78,7 @@ public class JobTests : PlayerTest
         Run("key escape");
         Assert.True(Find("MainMenu(Clone)"));
         Run("key escape", "key escape");
-        Assert.Single(Engine.Describe().Split('\n'), line => line.StartsWith("ExitDialog(Clone)"));
+        Assert.Equal(1, Count("ExitDialog(Clone)"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -49,6 +50,9 @@ public abstract class PlayerTest : IDisposable
             Run("tap NextBtn");
         Run("tap SelectBtn", "wait 0.1");
     }
+
+    /// <summary>How many live objects of that name the screen shows.</summary>
+    protected static int Count(string name) => Engine.Describe().Split('\n').Count(line => line.Trim().Split(':')[0] == name);
 
     protected static GameObject Find(string name) => Engine.FindNewest(name);
 
