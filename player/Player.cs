@@ -47,7 +47,9 @@ public static class Player
         {
             case "quit":
                 return false;
-            case "tap" when (target = Named(argument)) != null:
+            case "tap" when argument.Length > 0:
+                if ((target = Named(argument)) == null)
+                    break;
                 Vector3 centre = target.transform.position;
                 Vector2 point = new Vector2(centre.x * UnityEngine.Screen.width, centre.y * UnityEngine.Screen.height);
                 Engine.Touch(point, TouchPhase.Began);
@@ -55,7 +57,9 @@ public static class Player
                 Engine.Touch(point, TouchPhase.Ended);
                 Engine.Frame();
                 break;
-            case "click" when (target = Named(argument)) != null:
+            case "click" when argument.Length > 0:
+                if ((target = Named(argument)) == null)
+                    break;
                 Engine.Send(target, "OnMouseDown");
                 Engine.Frame();
                 Engine.Send(target, "OnMouseUp");
@@ -77,8 +81,9 @@ public static class Player
                 Engine.Release();
                 Engine.Frame();
                 break;
-            case "speed" when hasNumber && (target = Named("tractor")) != null:
-                target.rigidbody2D.velocity = new Vector2(number, target.rigidbody2D.velocity.y);
+            case "speed" when hasNumber:
+                if ((target = Named("tractor")) != null)
+                    target.rigidbody2D.velocity = new Vector2(number, target.rigidbody2D.velocity.y);
                 break;
             case "collide" when words.Length == 3:
             case "enter" when words.Length == 3:
@@ -105,10 +110,6 @@ public static class Player
                 break;
             case "show":
                 Console.Write(Show());
-                break;
-            case "tap":
-            case "click":
-            case "speed":
                 break;
             default:
                 Console.WriteLine("unknown command: " + line.Trim());
