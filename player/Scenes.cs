@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -73,39 +74,35 @@ public static class Scenes
         return dialog;
     }
 
-    private static GameObject LevelSelection()
+    private static GameObject LevelSelection() => Selection<LevelSelectButtons, LevelImagesAnim>("Level", (buttons, select, title, lockText, lockImage) =>
     {
-        GameObject screen = Node("LevelSelection");
-        GUIText title = Label("LevelTxt", screen, 0.5f, 0.9f), lockText = Label("LockTxt", screen, 0.5f, 0.3f);
-        GUITexture lockImage = Button("Lock", screen, 0.5f, 0.5f), select = Button("SelectBtn", screen, 0.5f, 0.1f, 0.1f, 0.06f);
-        foreach (GUITexture button in new[] { Button("NextBtn", screen, 0.9f, 0.5f), Button("PrevBtn", screen, 0.1f, 0.5f), select })
-        {
-            LevelSelectButtons buttons = button.gameObject.AddComponent<LevelSelectButtons>();
-            buttons.selectButton = select;
-            buttons.levelSlectedTxt = title;
-            buttons.levelLockTxt = lockText;
-            buttons.lockTexture = lockImage;
-            buttons.logo = Art<Sprite>("level_logo");
-        }
-        Preview<LevelImagesAnim>("LevelImage1").transform.parent = screen.transform;
-        return screen;
-    }
+        buttons.selectButton = select;
+        buttons.levelSlectedTxt = title;
+        buttons.levelLockTxt = lockText;
+        buttons.lockTexture = lockImage;
+        buttons.logo = Art<Sprite>("level_logo");
+    });
 
-    private static GameObject TractorSelection()
+    private static GameObject TractorSelection() => Selection<TractorSelectionButton, TractorImageAnim>("Tractor", (buttons, select, title, lockText, lockImage) =>
     {
-        GameObject screen = Node("TractorSelection");
-        GUIText title = Label("TractorTxt", screen, 0.5f, 0.9f), lockText = Label("LockTxt", screen, 0.5f, 0.3f);
+        buttons.selectButton = select;
+        buttons.tractorSlectedTxt = title;
+        buttons.tractorLockTxt = lockText;
+        buttons.lockTexture = lockImage;
+        buttons.logo = Art<Sprite>("tractor_logo");
+    });
+
+    /// <summary>A selection screen of "Level" or "Tractor": its title, lock, Next, Prev and Select, each
+    /// button with the screen's script wired by <paramref name="wire"/>, and the first preview image.</summary>
+    private static GameObject Selection<TButtons, TAnim>(string kind, Action<TButtons, GUITexture, GUIText, GUIText, GUITexture> wire)
+        where TButtons : MonoBehaviour, new() where TAnim : MonoBehaviour, new()
+    {
+        GameObject screen = Node(kind + "Selection");
+        GUIText title = Label(kind + "Txt", screen, 0.5f, 0.9f), lockText = Label("LockTxt", screen, 0.5f, 0.3f);
         GUITexture lockImage = Button("Lock", screen, 0.5f, 0.5f), select = Button("SelectBtn", screen, 0.5f, 0.1f, 0.1f, 0.06f);
         foreach (GUITexture button in new[] { Button("NextBtn", screen, 0.9f, 0.5f), Button("PrevBtn", screen, 0.1f, 0.5f), select })
-        {
-            TractorSelectionButton buttons = button.gameObject.AddComponent<TractorSelectionButton>();
-            buttons.selectButton = select;
-            buttons.tractorSlectedTxt = title;
-            buttons.tractorLockTxt = lockText;
-            buttons.lockTexture = lockImage;
-            buttons.logo = Art<Sprite>("tractor_logo");
-        }
-        Preview<TractorImageAnim>("TractorImage1").transform.parent = screen.transform;
+            wire(button.gameObject.AddComponent<TButtons>(), select, title, lockText, lockImage);
+        Preview<TAnim>(kind + "Image1").transform.parent = screen.transform;
         return screen;
     }
 
@@ -254,5 +251,5 @@ public static class Scenes
         return renderer;
     }
 
-    private static T Art<T>(string name) where T : Object, new() => new T { name = name };
+    private static T Art<T>(string name) where T : UnityEngine.Object, new() => new T { name = name };
 }
