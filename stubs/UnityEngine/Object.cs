@@ -50,11 +50,7 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        public void SendMessage(string methodName)
-        {
-            foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
-                Engine.Message(behaviour, methodName, null);
-        }
+        public void SendMessage(string methodName) => Engine.Send(this, methodName);
     }
 
     public class Component : Object
