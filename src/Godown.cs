@@ -25,7 +25,8 @@ public class Godown : MonoBehaviour {
 	}
 	/// <summary>
 	/// Adds 10 points for each of item1 to item10 still found, so 3 items give 30. The level best
-	/// and the tscores total rise only when the old best is beaten and the score is at least 10.
+	/// and the tscores total rise only when the old best is beaten and the score is at least 10;
+	/// the total then gains the improvement, so it stays the sum of the level bests.
 	/// </summary>
 	void countItems(){
 		int scores=0;
@@ -41,7 +42,7 @@ public class Godown : MonoBehaviour {
 		if(scores>tempScore && scores>=10){
 		PlayerPrefs.SetInt("scores"+StaticVarriables.levelSelected,scores);
 			int tScore =PlayerPrefs.GetInt("tscores",0);
-				tScore+=scores;
+				tScore+=scores-tempScore;
 			PlayerPrefs.SetInt("tscores",tScore);
 		}
 		// Freezes gameplay behind the completion dialog.

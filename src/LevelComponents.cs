@@ -41,7 +41,7 @@ public class LevelComponents : MonoBehaviour {
 				// Each hit cuts 0.05 from the bar width and moves it 0.005 left. Once the width is
 				// below 0.06, the next hit blows up the tractor.
 				if(mPower.transform.localScale.x >=.06f){
-				mPower.color=new Color(248,251,15,128);
+				mPower.color=new Color(248/255f,251/255f,15/255f,128/255f);
 					StartCoroutine(powerColor());
 					
 						mPower.transform.localScale = new Vector3(mPower.transform.localScale.x-0.05f,mPower.transform.localScale.y,mPower.transform.localScale.z);

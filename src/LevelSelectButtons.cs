@@ -84,10 +84,11 @@ public class LevelSelectButtons : MonoBehaviour
 					}
 					else
 					{
-						// A finger sliding off restores this button and also resets the Select
-						// button, in case Select was the one shrunk.
+						// A finger off this button restores it; the Select button's own instance
+						// gives it back its wider resting shape.
 						transform.localScale = new Vector3 (0.065f, 0.11f, 1f);
-						selectButton.guiTexture.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
+						if(guiTexture.name == selectButton.name)
+							selectButton.guiTexture.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
 					}
 				}
 				

@@ -45,10 +45,11 @@ public class MainMenuButtons : MonoBehaviour
 							transform.localScale = new Vector3 (0.07f, 0.12f, 1f);
 						}
 					} else {
-						// When the finger slides off, both this button and Play are restored,
-						// whichever of them had been shrunk.
+						// When the finger is off this button it is restored; the Play button's own
+						// instance gives it back its larger resting scale.
 						transform.localScale = new Vector3 (0.08f, 0.13f, 1f);
-						playBtn.transform.localScale = new Vector3 (0.18f, 0.29f, 1f);
+						if(guiTexture.name == playBtn.name)
+							playBtn.transform.localScale = new Vector3 (0.18f, 0.29f, 1f);
 					}
 				}
 				

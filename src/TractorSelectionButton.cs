@@ -90,10 +90,11 @@ public class TractorSelectionButton : MonoBehaviour
                     }
                     else
                     {
-                        // The finger slid off this button, so both this button and SelectBtn
-                        // return to their resting size.
+                        // The finger is off this button, so it returns to its resting size;
+                        // SelectBtn's own instance gives it back its wider resting shape.
                         this.transform.localScale = new Vector3(0.065f, 0.11f, 1);
-                        selectButton.guiTexture.transform.localScale = new Vector3(0.1f, 0.06f, 1);
+                        if (this.guiTexture.name == selectButton.name)
+                            selectButton.guiTexture.transform.localScale = new Vector3(0.1f, 0.06f, 1);
                     }
                 }
 

@@ -91,10 +91,10 @@ public class RuleTests : PlayerTest
         PlayerPrefs.SetInt("tscores", 200);
         StartLevel(1);
         Run("enter Godown tractor", "enter Godown tractor");
-        Assert.Equal((100, 300), (PlayerPrefs.GetInt("scores1"), PlayerPrefs.GetInt("tscores")));
+        Assert.Equal((100, 210), (PlayerPrefs.GetInt("scores1"), PlayerPrefs.GetInt("tscores")));
         Assert.Equal(1, Count("LevelCompleteDialog(Clone)"));
         Run("tap RetryBtn", "wait 0.1", "collide item1 Level1_T1(Clone)", "wait 2.5", "enter Godown tractor");
-        Assert.Equal((90, 100, 300), (PlayerPrefs.GetInt("scores"), PlayerPrefs.GetInt("scores1"), PlayerPrefs.GetInt("tscores")));
+        Assert.Equal((90, 100, 210), (PlayerPrefs.GetInt("scores"), PlayerPrefs.GetInt("scores1"), PlayerPrefs.GetInt("tscores")));
     }
 
     [Fact]
