@@ -1,7 +1,5 @@
 // Stand-in for the Unity engine's value types (UnityEngine): vectors, colours and rectangles, with only the
 // members that the game's scripts call.
-using System.Globalization;
-
 namespace UnityEngine
 {
     public struct Vector2
@@ -30,7 +28,7 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.###}, {1:0.###}, {2:0.###})", x, y, z);
+        public override string ToString() => Text.Format("({0:0.###}, {1:0.###}, {2:0.###})", x, y, z);
     }
 
     public struct Color
