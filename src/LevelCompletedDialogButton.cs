@@ -19,7 +19,7 @@ public class LevelCompletedDialogButton : MonoBehaviour {
 		int tempScore= PlayerPrefs.GetInt("scores",0);
 		int items = tempScore/10;
 		if(tempScore>=10){
-		congrata.guiText.text="Congratulation!";
+		congrata.text="Congratulation!";
 			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Scores: "+PlayerPrefs.GetInt("scores",0);	
 		}
 		else{

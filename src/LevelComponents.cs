@@ -56,7 +56,7 @@ public class LevelComponents : MonoBehaviour {
 					GameObject mPrefab  = Instantiate(Resources.Load ("TractorBlast")) as GameObject;
 					// The blast is placed at the tractor's position before the tractor is
 					// destroyed.
-					mPrefab.transform.position = new Vector3(GameObject.Find("tractor").transform.position.x,GameObject.Find("tractor").transform.position.y,GameObject.Find("tractor").transform.position.z);
+					mPrefab.transform.position = GameObject.Find("tractor").transform.position;
 					Destroy(GameObject.Find("tractor"));
 				}
 			}

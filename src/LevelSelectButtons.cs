@@ -37,7 +37,7 @@ public class LevelSelectButtons : MonoBehaviour
 		levelSlectedTxt.text = "Level-1";
 		if (GameObject.Find("logo")) 
 		{
-			GameObject.Find ("logo").GetComponent<SpriteRenderer> ().sprite = (Sprite)logo;
+			GameObject.Find ("logo").GetComponent<SpriteRenderer> ().sprite = logo;
 		}
 
 	}
@@ -88,7 +88,7 @@ public class LevelSelectButtons : MonoBehaviour
 						// gives it back its wider resting shape.
 						transform.localScale = new Vector3 (0.065f, 0.11f, 1f);
 						if(guiTexture.name == selectButton.name)
-							selectButton.guiTexture.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
+							selectButton.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
 					}
 				}
 				
@@ -104,7 +104,7 @@ public class LevelSelectButtons : MonoBehaviour
 							// mouse path OnMouseUp plays it for every button.
 							StaticVarriables.sounds();
 						}
-						selectButton.guiTexture.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
+						selectButton.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
 						BUTTON_NAME = guiTexture.name;
 						PressedButton(BUTTON_NAME);
 
@@ -141,7 +141,7 @@ public class LevelSelectButtons : MonoBehaviour
 		if(StaticVarriables.useMouseKeyBoard)
 		{
 			transform.localScale = new Vector3 (0.065f, 0.11f, 1f);
-			selectButton.guiTexture.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
+			selectButton.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
 			StaticVarriables.sounds();
 		}
 	}

@@ -26,7 +26,7 @@ public class MainMenuButtons : MonoBehaviour
 						// playBtn reference and not this transform.
 						if(guiTexture.name == playBtn.name)
 						{
-							playBtn.guiTexture.transform.localScale = new Vector3 (0.17f, 0.28f, 1f);
+							playBtn.transform.localScale = new Vector3 (0.17f, 0.28f, 1f);
 						}
 						else{
 							transform.localScale = new Vector3 (0.07f, 0.12f, 1f);
@@ -39,7 +39,7 @@ public class MainMenuButtons : MonoBehaviour
 					if (guiTexture.HitTest (tc.position)) {
 						if(guiTexture.name == playBtn.name)
 						{
-							playBtn.guiTexture.transform.localScale = new Vector3 (0.17f, 0.28f, 1f);
+							playBtn.transform.localScale = new Vector3 (0.17f, 0.28f, 1f);
 						}
 						else{
 							transform.localScale = new Vector3 (0.07f, 0.12f, 1f);

@@ -66,7 +66,7 @@ public class TractorSelectionButton : MonoBehaviour
                         // (0.1x0.06 and 0.065x0.11).
                         if (this.guiTexture.name == selectButton.name)
                         {
-                            selectButton.guiTexture.transform.localScale = new Vector3(0.09f, 0.05f, 1);
+                            selectButton.transform.localScale = new Vector3(0.09f, 0.05f, 1);
                         }
                         else
                         {
@@ -81,7 +81,7 @@ public class TractorSelectionButton : MonoBehaviour
                     {
                         if (this.guiTexture.name == selectButton.name)
                         {
-                            selectButton.guiTexture.transform.localScale = new Vector3(0.09f, 0.05f, 1);
+                            selectButton.transform.localScale = new Vector3(0.09f, 0.05f, 1);
                         }
                         else
                         {
@@ -94,7 +94,7 @@ public class TractorSelectionButton : MonoBehaviour
                         // SelectBtn's own instance gives it back its wider resting shape.
                         this.transform.localScale = new Vector3(0.065f, 0.11f, 1);
                         if (this.guiTexture.name == selectButton.name)
-                            selectButton.guiTexture.transform.localScale = new Vector3(0.1f, 0.06f, 1);
+                            selectButton.transform.localScale = new Vector3(0.1f, 0.06f, 1);
                     }
                 }
 
@@ -111,7 +111,7 @@ public class TractorSelectionButton : MonoBehaviour
                             // it for every button.
                             StaticVarriables.sounds();
                         }
-                        selectButton.guiTexture.transform.localScale = new Vector3(0.1f, 0.06f, 1);
+                        selectButton.transform.localScale = new Vector3(0.1f, 0.06f, 1);
                         BUTTON_NAME = this.guiTexture.name;
                         PressedButton(BUTTON_NAME);
                     }
@@ -145,7 +145,7 @@ public class TractorSelectionButton : MonoBehaviour
         if (StaticVarriables.useMouseKeyBoard == true)
         {
             this.transform.localScale = new Vector3(0.065f, 0.11f, 1);
-            selectButton.guiTexture.transform.localScale = new Vector3(0.1f, 0.06f, 1);
+            selectButton.transform.localScale = new Vector3(0.1f, 0.06f, 1);
         }
     }
 
@@ -225,9 +225,7 @@ public class TractorSelectionButton : MonoBehaviour
             }
             else if (GameObject.Find("TractorImage3(Clone)"))
             {
-                // The int score is promoted to float here; the result is the same as comparing
-                // with 250.
-                if (PlayerPrefs.GetInt("tscores") >= 250.0f)
+                if (PlayerPrefs.GetInt("tscores") >= 250)
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
@@ -273,7 +271,7 @@ public class TractorSelectionButton : MonoBehaviour
             // as Next.
             if (GameObject.Find("TractorImage5(Clone)"))
             {
-                if (PlayerPrefs.GetInt("tscores") >= 250.0f)
+                if (PlayerPrefs.GetInt("tscores") >= 250)
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;

@@ -59,7 +59,6 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public Transform transform => gameObject.transform;
         public GUITexture guiTexture => GetComponent<GUITexture>();
-        public GUIText guiText => GetComponent<GUIText>();
         public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 
         public T GetComponent<T>() => gameObject.GetComponent<T>();
