@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class ExitDialogButtons : MonoBehaviour {
 	
-	private string BUTTON_NAME =string.Empty; 
 	public GUITexture transparent_bg ;
 	
 		// Use this for initialization
@@ -48,8 +47,7 @@ public class ExitDialogButtons : MonoBehaviour {
 			// Only a release over the button counts, so dragging off it cancels the press.
 			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 				transform.localScale= new Vector3(0.065f,.11f,1);
-				BUTTON_NAME= guiTexture.name;
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 		}
 		}
@@ -57,8 +55,7 @@ public class ExitDialogButtons : MonoBehaviour {
 	void OnMouseDown(){
 			if(StaticVarriables.useMouseKeyBoard){
 			transform.localScale= new Vector3(0.062f,.1f,1);
-				BUTTON_NAME= guiTexture.name;
-					PressedButton(BUTTON_NAME);	
+					PressedButton(guiTexture.name);	
 			}
 		}
 	 void OnMouseUp(){

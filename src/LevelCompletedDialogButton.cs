@@ -3,15 +3,13 @@ using UnityEngine;
 public class LevelCompletedDialogButton : MonoBehaviour {
 
 	public GUIText mCongrat,scoreTxt,congrata;
-	private string BUTTON_NAME =string.Empty;
 	// Use this for initialization
 	void Start () {
 		// Text size is 2.2% of the screen width. For example, 1280 px gives 28.
-		float x_temp= 0.022f*Screen.width;
-		int xx = (int)x_temp;
-		mCongrat.fontSize =xx;
-		scoreTxt.fontSize =xx;
-		congrata.fontSize =xx;
+		int fontSize = (int)(0.022f*Screen.width);
+		mCongrat.fontSize =fontSize;
+		scoreTxt.fontSize =fontSize;
+		congrata.fontSize =fontSize;
 		
 		
 		
@@ -51,9 +49,8 @@ public class LevelCompletedDialogButton : MonoBehaviour {
 			
 			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 				transform.localScale= new Vector3(0.065f,.11f,1);
-				BUTTON_NAME= guiTexture.name;
 					StaticVarriables.sounds();
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 		}
 		}
@@ -70,8 +67,7 @@ public class LevelCompletedDialogButton : MonoBehaviour {
 			
 				transform.localScale= new Vector3(0.065f,.11f,1);
 					StaticVarriables.sounds();
-					BUTTON_NAME= guiTexture.name;
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 	}
 	

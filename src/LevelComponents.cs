@@ -10,21 +10,20 @@ public class LevelComponents : MonoBehaviour {
 	public GUITexture mPower;
 	public GUIText scoreText;
 	public GUIText levelTxt;
-	AudioSource blostSound;
+	AudioSource blastSound;
 	// Use this for initialization
 	void Start () {
 		
-		Font fonttemp =(Font)Resources.Load("erasbd",typeof(Font));
+		Font font =(Font)Resources.Load("erasbd",typeof(Font));
 		// Text size is 1.8% of the screen width. For example, 1280 px gives 23.
-		float x_temp= 0.018f*Screen.width;
-		int xx = (int)x_temp;
-		scoreText.font = fonttemp;
-		scoreText.fontSize = xx;
-		levelTxt.font=fonttemp;
-		levelTxt.fontSize=xx;
+		int fontSize = (int)(0.018f*Screen.width);
+		scoreText.font = font;
+		scoreText.fontSize = fontSize;
+		levelTxt.font=font;
+		levelTxt.fontSize=fontSize;
 		levelTxt.text="Level-"+StaticVarriables.levelSelected;
 		
-		blostSound = gameObject.GetComponent<AudioSource>();
+		blastSound = gameObject.GetComponent<AudioSource>();
 		
 	}
 	
@@ -52,11 +51,11 @@ public class LevelComponents : MonoBehaviour {
 						collideOnce=false;
 						TractorTopCollider.reducePower =false;
 						powerLost =true;
-						blostSound.Play();
-					GameObject mPrefab  = Instantiate(Resources.Load ("TractorBlast")) as GameObject;
+						blastSound.Play();
+					GameObject blast  = Instantiate(Resources.Load ("TractorBlast")) as GameObject;
 					// The blast is placed at the tractor's position before the tractor is
 					// destroyed.
-					mPrefab.transform.position = GameObject.Find("tractor").transform.position;
+					blast.transform.position = GameObject.Find("tractor").transform.position;
 					Destroy(GameObject.Find("tractor"));
 				}
 			}

@@ -3,7 +3,6 @@ using UnityEngine;
 public class LevelFailedButtons : MonoBehaviour {
 	// Use this for initialization
 	
-	private string BUTTON_NAME =string.Empty; 
 	void Start () {
 	
 	}
@@ -34,9 +33,8 @@ public class LevelFailedButtons : MonoBehaviour {
 			// A release over the button plays the click sound, then triggers the button.
 			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 				transform.localScale= new Vector3(0.065f,.11f,1);
-				BUTTON_NAME= guiTexture.name;
 					StaticVarriables.sounds();
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 		}
 		}
@@ -46,8 +44,7 @@ public class LevelFailedButtons : MonoBehaviour {
 			// plays the sound.
 			if(StaticVarriables.useMouseKeyBoard){
 			transform.localScale= new Vector3(0.062f,.1f,1);
-					BUTTON_NAME= guiTexture.name;
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 		}
 		}
 	 void OnMouseUp(){

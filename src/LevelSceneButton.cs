@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class LevelSceneButton : MonoBehaviour {
-	private string BUTTON_NAME =string.Empty; 
 	// Use this for initialization
 	void Start () {
 	
@@ -30,9 +29,8 @@ public class LevelSceneButton : MonoBehaviour {
 			// A release over the button plays the click sound, then triggers the button.
 			if(touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position)){
 				transform.localScale= new Vector3(0.065f,.11f,1);
-				BUTTON_NAME= guiTexture.name;
 					StaticVarriables.sounds();
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 		}
 		}
@@ -49,8 +47,7 @@ public class LevelSceneButton : MonoBehaviour {
 		if(StaticVarriables.useMouseKeyBoard){
 				transform.localScale= new Vector3(0.065f,.11f,1);
 					StaticVarriables.sounds();
-					BUTTON_NAME= guiTexture.name;
-					PressedButton(BUTTON_NAME);
+					PressedButton(guiTexture.name);
 			}
 		}
 

@@ -8,7 +8,6 @@ public class LevelSelectButtons : MonoBehaviour
 {
 	
 	public GUITexture selectButton;
-	private string BUTTON_NAME = string.Empty;
 
 	public GUIText levelSlectedTxt,levelLockTxt;
 	public Sprite logo;
@@ -22,13 +21,12 @@ public class LevelSelectButtons : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Font cf	= (Font)Resources.Load("customFont", typeof(Font));
+		Font font = (Font)Resources.Load("customFont", typeof(Font));
 		// Font size follows screen width, e.g. 1280 px wide gives 32 after truncation.
-		float fontsize = Screen.width * .025f;
-		int mFontSize  = (int)fontsize;
-		levelSlectedTxt.font = cf;
-		levelSlectedTxt.fontSize = mFontSize;
-		levelLockTxt.fontSize = mFontSize;
+		int fontSize = (int)(Screen.width * .025f);
+		levelSlectedTxt.font = font;
+		levelSlectedTxt.fontSize = fontSize;
+		levelLockTxt.fontSize = fontSize;
 		levelLockTxt.text = string.Empty;
 		lockTexture.enabled = false;
 		unlockLevel = true;
@@ -105,8 +103,7 @@ public class LevelSelectButtons : MonoBehaviour
 							StaticVarriables.sounds();
 						}
 						selectButton.transform.localScale = new Vector3 (0.1f, 0.06f, 1f);
-						BUTTON_NAME = guiTexture.name;
-						PressedButton(BUTTON_NAME);
+						PressedButton(guiTexture.name);
 
 					}
 				}
@@ -131,8 +128,7 @@ public class LevelSelectButtons : MonoBehaviour
 				transform.localScale = new Vector3 (0.062f, 0.1f, 1f);
 			}
 			
-			BUTTON_NAME = guiTexture.name;
-			PressedButton(BUTTON_NAME);
+			PressedButton(guiTexture.name);
 		}
 	}
 

@@ -3,7 +3,6 @@ using UnityEngine;
 public class MainMenuButtons : MonoBehaviour
 {
 	public GUITexture playBtn;
-	private string BUTTON_NAME = string.Empty;
 	
 	// Use this for initialization
 	void Start ()
@@ -58,9 +57,8 @@ public class MainMenuButtons : MonoBehaviour
 					if (guiTexture.HitTest (tc.position)) {
 						transform.localScale = new Vector3 (0.08f, 0.13f, 1f);
 						playBtn.transform.localScale = new Vector3 (0.18f, 0.29f, 1f);
-						BUTTON_NAME = guiTexture.name;
 						StaticVarriables.sounds();
-						PressedButton(BUTTON_NAME);
+						PressedButton(guiTexture.name);
 
 					}
 				}

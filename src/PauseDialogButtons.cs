@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class PauseDialogButtons : MonoBehaviour
 {
-	private string BUTTON_NAME = string.Empty;
 	
 	// Use this for initialization
 	void Start ()
@@ -37,9 +36,8 @@ public class PauseDialogButtons : MonoBehaviour
 				if (tc.phase == TouchPhase.Ended) {
 					if (guiTexture.HitTest (tc.position)) {
 						transform.localScale = new Vector3 (0.065f, 0.11f, 1f);
-						BUTTON_NAME = guiTexture.name;
 						StaticVarriables.sounds();
-						PressedButton(BUTTON_NAME);
+						PressedButton(guiTexture.name);
 
 					}
 				}
@@ -65,8 +63,7 @@ public class PauseDialogButtons : MonoBehaviour
 		if (StaticVarriables.useMouseKeyBoard) {
 			transform.localScale = new Vector3 (0.065f, 0.11f, 1f);
 			StaticVarriables.sounds();
-			BUTTON_NAME = guiTexture.name;
-			PressedButton(BUTTON_NAME);
+			PressedButton(guiTexture.name);
 		}
 
 	}

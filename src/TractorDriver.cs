@@ -85,8 +85,7 @@ public class TractorDriver : MonoBehaviour
         // it; e.g. at x = 100 the barrier sits at x = 70 and lastPosition is 70.
         if (velocityX <= 0 && !GameObject.Find("StopReversing(Clone)"))
         {
-            lastPosition = transform.position.x;
-            lastPosition = lastPosition - 30;
+            lastPosition = transform.position.x - 30;
             Instantiate(Resources.Load("StopReversing"));
             // The z coordinate is given the tractor's y value.
             GameObject.Find("StopReversing(Clone)").transform.position = new Vector3(transform.position.x - 30, transform.position.y, transform.position.y);

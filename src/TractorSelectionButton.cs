@@ -9,7 +9,6 @@ public class TractorSelectionButton : MonoBehaviour
     public GUITexture selectButton;
     public GUIText tractorSlectedTxt;
 	public Sprite logo;
-    private string BUTTON_NAME = string.Empty;
     private int totalPoints;
 
     public GUIText tractorLockTxt;
@@ -25,15 +24,12 @@ public class TractorSelectionButton : MonoBehaviour
         Font font = (Font)Resources.Load("erasbd", typeof(Font));
 
         // The font size scales with screen width. For example, 1280 px wide gives 32 (2.5%).
-        float per = Screen.width * (2.5f / 100);//2.5%
-        int fontSize = (int)per;
+        int fontSize = (int)(Screen.width * (2.5f / 100));//2.5%
         tractorSlectedTxt.font = font;
         tractorSlectedTxt.fontSize = fontSize;
 
         // At 1280 px wide this gives 25.6, truncated to 25.
-        float per1 = Screen.width * (2.0f / 100);//2%
-        int fontSize1 = (int)per1;
-        tractorLockTxt.fontSize = fontSize1;
+        tractorLockTxt.fontSize = (int)(Screen.width * (2.0f / 100));//2%
         tractorLockTxt.font = font;
         tractorLockTxt.text = string.Empty;
         lockTexture.enabled = false;
@@ -112,8 +108,7 @@ public class TractorSelectionButton : MonoBehaviour
                             StaticVarriables.sounds();
                         }
                         selectButton.transform.localScale = new Vector3(0.1f, 0.06f, 1);
-                        BUTTON_NAME = this.guiTexture.name;
-                        PressedButton(BUTTON_NAME);
+                        PressedButton(this.guiTexture.name);
                     }
                 }
             }
@@ -135,9 +130,8 @@ public class TractorSelectionButton : MonoBehaviour
             {
                 this.transform.localScale = new Vector3(0.062f, 0.1f, 1);
             }
-            BUTTON_NAME = this.guiTexture.name;
             StaticVarriables.sounds();
-            PressedButton(BUTTON_NAME);
+            PressedButton(this.guiTexture.name);
         }
     }
     void OnMouseUp()

@@ -23,8 +23,7 @@ public class TractorTopCollider : MonoBehaviour
     {
         if (obj.gameObject.name == "Level" + StaticVarriables.levelSelected + "_T1(Clone)" && collideOnce)
         {
-            HingeJoint2D chainFront = GameObject.Find("chain_link").GetComponent<HingeJoint2D>();
-            chainFront.enabled = false;
+            GameObject.Find("chain_link").GetComponent<HingeJoint2D>().enabled = false;
 
             reducePower = true;
             collideOnce = false;

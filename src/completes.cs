@@ -4,8 +4,7 @@ public class completes : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 				// Needs an object named Admob in the scene, or Find returns null.
-				GameObject obj = GameObject.Find("Admob");
-			obj.SendMessage("ShowInterstitial");
+				GameObject.Find("Admob").SendMessage("ShowInterstitial");
 	}
 	
 	// Update is called once per frame
