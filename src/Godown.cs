@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Godown : MonoBehaviour {
-	private bool collided =true;
+	private bool collideOnce =true;
 	// Use this for initialization
 	void Start () {
 	
@@ -16,11 +16,11 @@ public class Godown : MonoBehaviour {
 	/// The flag makes the level finish only once, however often the tractor enters.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D obj){
-		if(obj.gameObject.name =="tractor" && collided){
+		if(obj.gameObject.name =="tractor" && collideOnce){
 				countItems();
 				StaticVarriables.isGamespaused=true;
 				Instantiate(Resources.Load("LevelCompleteDialog"));
-				collided=false;
+				collideOnce=false;
 		}
 	}
 	/// <summary>
@@ -38,12 +38,12 @@ public class Godown : MonoBehaviour {
 		}
 		// The run's score is saved even when no item is left, for the level complete dialog.
 		PlayerPrefs.SetInt("scores",scores);
-		int tempScore = PlayerPrefs.GetInt("scores"+StaticVarriables.levelSelected,0);
-		if(scores>tempScore && scores>=10){
+		int bestScore = PlayerPrefs.GetInt("scores"+StaticVarriables.levelSelected,0);
+		if(scores>bestScore && scores>=10){
 		PlayerPrefs.SetInt("scores"+StaticVarriables.levelSelected,scores);
-			int tScore =PlayerPrefs.GetInt("tscores",0);
-				tScore+=scores-tempScore;
-			PlayerPrefs.SetInt("tscores",tScore);
+			int totalScores =PlayerPrefs.GetInt("tscores",0);
+				totalScores+=scores-bestScore;
+			PlayerPrefs.SetInt("tscores",totalScores);
 		}
 		// Freezes gameplay behind the completion dialog.
 		Time.timeScale=0;

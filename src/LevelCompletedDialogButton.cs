@@ -14,9 +14,9 @@ public class LevelCompletedDialogButton : MonoBehaviour {
 		
 		
 		// Reads the run score Godown saved. At 10 points per item, 30 shows 3/10.
-		int tempScore= PlayerPrefs.GetInt("scores",0);
-		int items = tempScore/10;
-		if(tempScore>=10){
+		int scores= PlayerPrefs.GetInt("scores",0);
+		int items = scores/10;
+		if(scores>=10){
 		congrata.text="Congratulation!";
 			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Scores: "+PlayerPrefs.GetInt("scores",0);	
 		}

@@ -19,9 +19,9 @@ public class LugageItems : MonoBehaviour
 	/// Only a collision with the current level's tractor clone, e.g. "Level2_T1(Clone)", removes
 	/// the item.
 	/// </summary>
-	void OnCollisionEnter2D (Collision2D item)
+	void OnCollisionEnter2D (Collision2D obj)
 	{
-		if (item.gameObject.name == "Level"+StaticVarriables.levelSelected+"_T1(Clone)") 
+		if (obj.gameObject.name == "Level"+StaticVarriables.levelSelected+"_T1(Clone)") 
 		{
 			StartCoroutine(destroyItem());
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SecondCamera : MonoBehaviour
 {
 		private float pos = 0f;
-		private float n = 0f;
+		private float aboutAlpha = 0f;
 		// Use this for initialization
 		void Start ()
 		{
@@ -19,8 +19,8 @@ public class SecondCamera : MonoBehaviour
 						GameObject.Find ("items").transform.Translate (0.05f, 0f, 0f);
 						// The alpha climbs by 0.01 per frame, reaching 1 after 100 frames, and
 						// keeps rising past that since it is never clamped.
-						n += 0.01f;
-						GameObject.Find ("menu_about_btn").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, n);
+						aboutAlpha += 0.01f;
+						GameObject.Find ("menu_about_btn").GetComponent<SpriteRenderer> ().color = new Color (1f, 1f, 1f, aboutAlpha);
 						GameObject.Find ("menu_about_btn").transform.localScale = new Vector2 (GameObject.Find ("menu_about_btn").transform.localScale.x + 0.01f, GameObject.Find ("menu_about_btn").transform.localScale.y + 0.01f);
 				}
 				if (Input.touchCount > 0) {

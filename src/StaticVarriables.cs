@@ -190,10 +190,10 @@ public class StaticVarriables : MonoBehaviour {
     }
 
     // exitGame() function quits the game when user confirms exit else closes the dialog
-    public static void exitGame(string tag)
+    public static void exitGame(string btnName)
     {
         // Anything other than "YesBtn" closes the exit dialog and clears isExitDialog.
-        if (tag == "YesBtn")
+        if (btnName == "YesBtn")
             Application.Quit();
         else
         {

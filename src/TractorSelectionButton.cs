@@ -17,7 +17,7 @@ public class TractorSelectionButton : MonoBehaviour
     /// Static so all button instances share it: Next/Prev write it and SelectBtn reads it. It
     /// starts true because tractor 1 has no score threshold.
     /// </summary>
-    private static bool unlockLevel=true;
+    private static bool unlockTractor=true;
 
     void Start()
     {
@@ -36,7 +36,7 @@ public class TractorSelectionButton : MonoBehaviour
 
         // The screen always opens on tractor 1, which has no threshold, so the shared lock is
         // cleared with the lock text above.
-        unlockLevel = true;
+        unlockTractor = true;
         StaticVarriables.tractorSelected = 1;
         tractorSlectedTxt.text = "Tractor-1";
 
@@ -161,13 +161,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 120 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 2;
@@ -183,13 +183,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 120 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 2;
@@ -203,13 +203,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 180 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 3;
@@ -223,13 +223,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 250 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 4;
@@ -243,13 +243,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 350 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 5;
@@ -269,13 +269,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 250 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 4;
@@ -289,13 +289,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 180 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 3;
@@ -309,13 +309,13 @@ public class TractorSelectionButton : MonoBehaviour
                 {
                     tractorLockTxt.text = string.Empty;
                     lockTexture.enabled = false;
-                    unlockLevel = true;
+                    unlockTractor = true;
                 }
                 else
                 {
                     tractorLockTxt.text = "Total Scores: " + PlayerPrefs.GetInt("tscores") + "\nYou should have at least 120 scores to unlock";
                     lockTexture.enabled = true;
-                    unlockLevel = false;
+                    unlockTractor = false;
                 }
 
                 StaticVarriables.tractorSelected = 2;
@@ -328,7 +328,7 @@ public class TractorSelectionButton : MonoBehaviour
                 // Tractor 1 has no threshold, so it is always unlocked.
                 tractorLockTxt.text = string.Empty;
                 lockTexture.enabled = false;
-                unlockLevel = true;
+                unlockTractor = true;
                 StaticVarriables.tractorSelected = 1;
                 tractorSlectedTxt.text = "Tractor-1";
                 Destroy(GameObject.Find("TractorImage2(Clone)"));
@@ -338,7 +338,7 @@ public class TractorSelectionButton : MonoBehaviour
         else if (btnName == "SelectBtn")
         {
             // The level starts only when the tractor currently shown passed its score check.
-            if (unlockLevel)
+            if (unlockTractor)
             {
                 StaticVarriables.startSelectedLevel();
             }
