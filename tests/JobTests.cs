@@ -9,7 +9,7 @@ using Xunit;
 public class JobTests : PlayerTest
 {
     [Fact]
-    public void Job01_StartShowsTheMainMenuAndAnimatesIt()
+    public void StartShowsTheMainMenuAndAnimatesIt()
     {
         foreach (string name in new[] { "PlayBtn", "LikeBtn", "AboutBtn", "RateUsBtn", "SoundBtn", "logo" })
             Assert.True(Find(name), name);
@@ -21,7 +21,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job02_PlayOpensLevelSelection()
+    public void PlayOpensLevelSelection()
     {
         Run("tap PlayBtn", "wait 0.1");
         Assert.False(Find("MainMenu"));
@@ -31,7 +31,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job03_LikeAndRateUsOpenTheirPages()
+    public void LikeAndRateUsOpenTheirPages()
     {
         Run("tap LikeBtn", "tap RateUsBtn");
         Assert.Contains("OpenURL market://details?id=com.pridatro.farm.tractor.simulator", output.ToString());
@@ -39,7 +39,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job04_AboutPageBlocksTheMenuAndClosesOnATap()
+    public void AboutPageBlocksTheMenuAndClosesOnATap()
     {
         Run("tap AboutBtn", "wait 0.1");
         Assert.True(Find("AboutPage(Clone)"));
@@ -51,7 +51,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job05_SoundButtonTogglesMusicClicksAndEngine()
+    public void SoundButtonTogglesMusicClicksAndEngine()
     {
         Run("wait 0.1");
         StaticVarriables.clickSound.Stop();
@@ -70,7 +70,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job06_EscapeStepsBackToTheExitDialog()
+    public void EscapeStepsBackToTheExitDialog()
     {
         Run("tap PlayBtn", "tap SelectBtn", "key escape");
         Assert.False(Find("TractorSelection(Clone)"));
@@ -82,7 +82,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job07_ExitDialogNoClosesYesQuits()
+    public void ExitDialogNoClosesYesQuits()
     {
         Run("key escape", "wait 0.1", "tap NoBtn");
         Assert.False(Find("ExitDialog(Clone)"));
@@ -91,7 +91,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job08_LevelSelectionStepsAndLocks()
+    public void LevelSelectionStepsAndLocks()
     {
         Run("tap PlayBtn", "tap NextBtn");
         Assert.Equal("Level-2", Text("LevelTxt"));
@@ -105,7 +105,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job09_TractorSelectionLocksOnTotalScores()
+    public void TractorSelectionLocksOnTotalScores()
     {
         PlayerPrefs.SetInt("tscores", 100);
         Run("tap PlayBtn", "tap SelectBtn", "tap NextBtn");
@@ -118,7 +118,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job10_LevelStartBuildsTheLevelAndHud()
+    public void LevelStartBuildsTheLevelAndHud()
     {
         PlayerPrefs.SetInt("scores1", 10);
         PlayerPrefs.SetInt("scores2", 30);
@@ -134,7 +134,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job11_KeyboardAndTouchDriveTheWheels()
+    public void KeyboardAndTouchDriveTheWheels()
     {
         StartLevel(1);
         WheelJoint2D[] wheels = Find("tractor").GetComponents<WheelJoint2D>();
@@ -156,7 +156,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job12_StopReversingBarrierStaysBehindUntilTheTractorIsBack()
+    public void StopReversingBarrierStaysBehindUntilTheTractorIsBack()
     {
         StartLevel(1);
         Run("speed -6", "wait 1");
@@ -169,7 +169,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job13_CameraFollowsZoomsAndPauses()
+    public void CameraFollowsZoomsAndPauses()
     {
         StartLevel(1);
         Run("speed 12", "wait 2");
@@ -186,7 +186,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job14_DamageDrainsThePowerBarToABlast()
+    public void DamageDrainsThePowerBarToABlast()
     {
         StartLevel(1);
         Run("collide tractor Cart", "wait 0.5");
@@ -203,7 +203,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job15_LuggageOnTheGroundIsLost()
+    public void LuggageOnTheGroundIsLost()
     {
         StartLevel(1);
         Run("collide item3 Level1_T1(Clone)", "wait 1.5");
@@ -213,7 +213,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job16_FinishScoresTheItemsLeft()
+    public void FinishScoresTheItemsLeft()
     {
         StartLevel(1);
         Run("collide item3 Level1_T1(Clone)", "wait 2.5", "enter Godown tractor", "wait 0.1");
@@ -227,7 +227,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job17_LevelCompleteDialogButtons()
+    public void LevelCompleteDialogButtons()
     {
         StartLevel(1);
         Run("enter Godown tractor", "tap NextLevelBtn", "wait 0.1");
@@ -243,7 +243,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job18_LevelFailedDialogButtonsAndAd()
+    public void LevelFailedDialogButtonsAndAd()
     {
         StartLevel(1);
         Run("collide tractor_top Level1_T1(Clone)", "wait 3");
@@ -255,7 +255,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job19_HudPausesAndRetries()
+    public void HudPausesAndRetries()
     {
         StartLevel(1);
         Run("tap GamePauseBtn", "wait 0.1");
@@ -267,7 +267,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job20_PauseDialogButtons()
+    public void PauseDialogButtons()
     {
         StartLevel(1);
         Run("tap GamePauseBtn", "tap HowToPlayBtn", "tap ExitBtn", "wait 0.1");
@@ -282,7 +282,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job21_MouseClicksWorkTheButtons()
+    public void MouseClicksWorkTheButtons()
     {
         Player.Start(true, null);
         Run("wait 0.1", "click SoundBtn");
@@ -296,14 +296,14 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job22_ShowAdButtonShowsTheZonesAd()
+    public void ShowAdButtonShowsTheZonesAd()
     {
         Run("gui Show ad");
         Assert.Contains("Ad shown: Unity Ads, zone defaultZone", output.ToString());
     }
 
     [Fact]
-    public void Job23_BuildAdRequestFillsTheNativeRequest()
+    public void BuildAdRequestFillsTheNativeRequest()
     {
         AdRequest request = new AdRequest { Birthday = new DateTime(1990, 4, 5), Gender = Gender.Female, TagForChildDirectedTreatment = true };
         request.Keywords.Add("farm");
@@ -321,7 +321,7 @@ public class JobTests : PlayerTest
     }
 
     [Fact]
-    public void Job24_ProgressSurvivesARestart()
+    public void ProgressSurvivesARestart()
     {
         string file = Path.GetTempFileName();
         try
