@@ -18,7 +18,7 @@ public class LevelCompletedDialogButton : MonoBehaviour {
 		int items = scores/10;
 		if(scores>=10){
 		congrata.text="Congratulation!";
-			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Scores: "+PlayerPrefs.GetInt("scores",0);	
+			scoreTxt.text="Items: "+items+"/10"+"\n\nTotal Scores: "+scores;	
 		}
 		else{
 					congrata.text="Oh no!";
